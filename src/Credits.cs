@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class Credits : MonoBehaviour {
+
+	public GameObject creditsPage;
+
+	public void OpenCredits()
+	{
+		creditsPage.SetActive (true);
+	}
+}
