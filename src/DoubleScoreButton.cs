@@ -73,10 +73,12 @@ public class DoubleScoreButton : MonoBehaviour {
 			doubleButton.interactable = true;
 			StartCoroutine (DoubleTheScore ());
 			break;
-		// On skip or failure the loading screen stays on, since only DoubleTheScore hides it.
+		// On skip or failure the loading screen is hidden, and the score stays as it is.
 		case ShowResult.Skipped:	
+			loadingScreen.SetActive (false);
 			break;
 		case ShowResult.Failed:
+			loadingScreen.SetActive (false);
 			break;
 		}
 	}

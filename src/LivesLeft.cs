@@ -13,6 +13,7 @@ public class LivesLeft : MonoBehaviour
 		livesLeftText = GetComponent<Text>();
 		if (!PlayerPrefs.HasKey("deathCount"))
 		{
+			livesLeftNumber = 10;
 			livesLeftText.text = ("10 LIVES LEFT");
 		}
 		else
@@ -20,8 +21,7 @@ public class LivesLeft : MonoBehaviour
 			livesLeftNumber = 10 - PlayerPrefs.GetInt("deathCount");
 			livesLeftText.text = ((livesLeftNumber) + " LIVES LEFT");
 		}
-		// No saved deathCount leaves the number at 0, but the text above already shows ten lives
-		// then.
+		// Ten saved deaths leave no life.
 		if (livesLeftNumber == 0)
 		{
 			livesLeftText.text = ("0 LIVES LEFT");

@@ -16,9 +16,8 @@ public class RightButton : MonoBehaviour
 
 	private void JumpRight()
 	{
-		// Calls JumpLeft. The player must have a HingeJoint, because rocket2D is reached through
-		// it.
-		this.player.GetComponent<HingeJoint>().GetComponent<rocket2D>().JumpLeft();
+		// The player must have a HingeJoint, because rocket2D is reached through it.
+		this.player.GetComponent<HingeJoint>().GetComponent<rocket2D>().JumpRight();
 	}
 
 	private void Update()
