@@ -243,6 +243,15 @@ public static class Scenes
 		Button("PauseButton", null, playerState.Pause).gameObject.AddComponent<PauseButton>();
 		Make("DeathCounter", null, typeof(DeathCounter));
 		Label("ScoreText", null).gameObject.AddComponent<Score>();
+		ShowHearts hearts = Ui("Hearts", null, typeof(ShowHearts)).GetComponent<ShowHearts>();
+		hearts.maxHearts = 3;
+		for (int i = 1; i <= 6; i++)
+		{
+			GameObject heart = Ui("Heart" + i, hearts.transform, typeof(Image));
+			Set(hearts, "heart" + i, heart.GetComponent<Image>());
+			Set(hearts, "particleHeart" + i, Make("HeartParticle" + i, heart.transform, typeof(ParticleSystem)).GetComponent<ParticleSystem>());
+			Set(hearts, "particleSparks" + i, Make("HeartSparks" + i, heart.transform, typeof(ParticleSystem)).GetComponent<ParticleSystem>());
+		}
 
 		// The menu before the level: lives, upgrades and the start or refill button.
 		GameObject menu = Ui("LevelStartMenu", null, typeof(LevelStartMenu));
