@@ -399,7 +399,7 @@ public static class Scenes
 		stars.text = Label("ResultText", endMenu.transform);
 		stars.perfectScore = Ui("PerfectScore", endMenu.transform);
 		stars.reminder = Ui("Reminder", endMenu.transform);
-		Label("GoldScore", endMenu.transform).gameObject.AddComponent<AudioSource>().gameObject.AddComponent<EndScore>();
+		Ui("GoldScore", endMenu.transform, typeof(Text), typeof(AudioSource), typeof(EndScore));
 		Label("DiamondScore", endMenu.transform);
 		Ui("GoldGlow", endMenu.transform);
 		Button doubleButton = Button("DoubleButton", endMenu.transform, null);
