@@ -4,12 +4,13 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// The start, playing the host's part as the Unity player would: loads MainMenu and runs the
-/// frame loop on commands read from standard input, one a line, until it ends.
+/// The start, playing the host's part as the Unity player would: loads the scene named by the first
+/// argument (MainMenu when none, as the editor plays the open scene) and runs the frame loop on
+/// commands read from standard input, one a line, until it ends.
 /// </summary>
 public static class Program
 {
-	public static void Main()
+	public static void Main(string[] args)
 	{
 		foreach ((string name, Action build) in Scenes.All)
 		{
@@ -19,7 +20,7 @@ public static class Program
 				build();
 			});
 		}
-		Host.Load("MainMenu");
+		Host.Load(args.Length > 0 ? args[0] : "MainMenu");
 		Host.Frame();
 		string line;
 		while ((line = Console.ReadLine()) != null)
@@ -32,8 +33,8 @@ public static class Program
 		}
 	}
 
-	// Each command runs at least one frame (show and prefs print after it); a name that is not
-	// there changes nothing.
+	// Each command runs at least one frame (show, gizmos and prefs print after it); a name that is
+	// not there changes nothing.
 	static void Command(string[] words)
 	{
 		string name = words.Length > 1 ? words[1] : "";
@@ -80,10 +81,31 @@ public static class Program
 				{
 					Console.WriteLine(name + " is not there");
 				}
+				else if (shown.GetComponent<Text>() != null)
+				{
+					Console.WriteLine(shown.GetComponent<Text>().text);
+				}
 				else
 				{
-					Text text = shown.GetComponent<Text>();
-					Console.WriteLine(text != null ? text.text : name + (shown.activeSelf ? " is active" : " is not active"));
+					// Where it is and, for a body, how it moves, so a jump or a launch can be seen.
+					string state = name + (shown.activeSelf ? " is active" : " is not active") + " at " + shown.transform.position;
+					if (shown.GetComponent<Rigidbody>() != null)
+					{
+						state += " moving " + shown.GetComponent<Rigidbody>().velocity;
+					}
+					else if (shown.GetComponent<Rigidbody2D>() != null)
+					{
+						state += " moving " + shown.GetComponent<Rigidbody2D>().velocity;
+					}
+					Console.WriteLine(state);
+				}
+				return;
+			case "gizmos":
+				Host.Frame();
+				Host.DrawGizmos();
+				foreach (var gizmo in Host.gizmos)
+				{
+					Console.WriteLine(gizmo.shape + " " + gizmo.center + " " + gizmo.size + " " + gizmo.color);
 				}
 				return;
 			case "prefs":
@@ -94,7 +116,7 @@ public static class Program
 				}
 				return;
 			default:
-				Console.WriteLine("unknown command " + words[0] + ": use click, key, touch, part, wait, show or prefs");
+				Console.WriteLine("unknown command " + words[0] + ": use click, key, touch, part, wait, show, gizmos or prefs");
 				break;
 		}
 		Host.Frame();

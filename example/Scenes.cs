@@ -15,7 +15,8 @@ public static class Scenes
 	{
 		("MainMenu", MainMenu),
 		("LevelSelect", LevelSelect),
-		("Level1", Level1)
+		("Level1", Level1),
+		("Prototype", Prototype)
 	};
 
 	public static void Register()
@@ -320,13 +321,20 @@ public static class Scenes
 
 		// Hazards.
 		At(Make("Spikes", null, typeof(BoxCollider2D), typeof(Spikes)), 0f, 100f);
-		MoveMine mine = At(Make("Mine", null, typeof(CircleCollider2D), typeof(MoveMine), typeof(MineSpikes)), 0f, 110f).GetComponent<MoveMine>();
+		MoveMine mine = At(Make("Mine", null, typeof(CircleCollider2D), typeof(MoveMine), typeof(MineSpikes), typeof(ShowGizmosSpheres)), 0f, 110f).GetComponent<MoveMine>();
 		mine.helper1 = At(Make("MineHelper1", null), -3f, 110f);
 		mine.helper2 = At(Make("MineHelper2", null), 3f, 110f);
-		MovePlatform platform = At(Make("Platform", null, typeof(Rigidbody2D), typeof(BoxCollider2D), typeof(MovePlatform)), 0f, 120f).GetComponent<MovePlatform>();
+		mine.GetComponent<ShowGizmosSpheres>().helper1 = mine.helper1.transform;
+		mine.GetComponent<ShowGizmosSpheres>().helper2 = mine.helper2.transform;
+		MovePlatform platform = At(Make("Platform", null, typeof(Rigidbody2D), typeof(BoxCollider2D), typeof(MovePlatform), typeof(ShowGizmosCubes)), 0f, 120f).GetComponent<MovePlatform>();
 		platform.platform = platform.transform;
+		platform.platform.localScale = new Vector3(3f, 0.5f, 1f);
 		platform.helper1 = At(Make("PlatformHelper1", null), -3f, 120f).transform;
 		platform.helper2 = At(Make("PlatformHelper2", null), 3f, 120f).transform;
+		ShowGizmosCubes outline = platform.GetComponent<ShowGizmosCubes>();
+		outline.platform = platform.platform;
+		outline.helper1 = platform.helper1;
+		outline.helper2 = platform.helper2;
 		GameObject spikey = At(Make("Spikey", null, typeof(Rigidbody2D), typeof(SpriteRenderer), typeof(TrailRenderer), typeof(AudioSource), typeof(CircleCollider2D), typeof(HomingMissile), typeof(SpikeyFollow)), 0f, 140f);
 		SpikeyFollow follow = spikey.GetComponent<SpikeyFollow>();
 		follow.glow = Make("SpikeyGlow", spikey.transform, typeof(SpriteRenderer));
@@ -375,29 +383,30 @@ public static class Scenes
 		boss.GetComponent<BigMagnet>().force = 8f;
 		Make("BossSprite", boss.transform, typeof(SpriteRenderer));
 		Make("BossParticle", boss.transform, typeof(ParticleSystem), typeof(ParticleSystemRenderer), typeof(BossParticle)).GetComponent<BossParticle>().timer = timer.gameObject;
-		At(Make("SpawnPoint1", null), 0f, -30f, "SpawnPoint");
-		At(Make("SpawnPoint2", null), 0f, 230f, "SpawnPoint");
+		At(Make("SpawnPoint1", null, typeof(BossSpawn)), 0f, -30f, "SpawnPoint");
+		At(Make("SpawnPoint2", null, typeof(BossSpawn)), 0f, 230f, "SpawnPoint");
 
 		// The exit and the results screen.
 		At(Make("LevelEnd", null, typeof(BoxCollider2D), typeof(LevelEnd)), 0f, 200f).GetComponent<LevelEnd>().levelName = "Level2";
 		GameObject endMenu = Ui("EndMenu", null, typeof(Animation), typeof(AudioSource), typeof(ShowStars));
 		playerState.endMenu = endMenu;
 		ShowStars stars = endMenu.GetComponent<ShowStars>();
-		stars.star1 = Ui("ResultStar1", endMenu.transform, typeof(Animation));
-		stars.star2 = Ui("ResultStar2", endMenu.transform, typeof(Animation));
-		stars.star3 = Ui("ResultStar3", endMenu.transform, typeof(Animation));
+		// Stars, buttons and the perfect mark start hidden: ShowStars shows each one as it is earned.
+		stars.star1 = Hidden(Ui("ResultStar1", endMenu.transform, typeof(Animation)));
+		stars.star2 = Hidden(Ui("ResultStar2", endMenu.transform, typeof(Animation)));
+		stars.star3 = Hidden(Ui("ResultStar3", endMenu.transform, typeof(Animation)));
 		stars.star1Animation = stars.star1.GetComponent<Animation>();
 		stars.star2Animation = stars.star2.GetComponent<Animation>();
 		stars.star3Animation = stars.star3.GetComponent<Animation>();
 		Button menuButton = Button("EndMenuButton", endMenu.transform, null);
 		menuButton.onClick.AddListener(menuButton.gameObject.AddComponent<MainMenuButton>().LoadMainMenu);
-		stars.button1 = menuButton.gameObject;
-		stars.button2 = Button("EndRestartButton", endMenu.transform, playerState.Restart).gameObject;
+		stars.button1 = Hidden(menuButton.gameObject);
+		stars.button2 = Hidden(Button("EndRestartButton", endMenu.transform, playerState.Restart).gameObject);
 		stars.button1Animation = stars.button1.AddComponent<Animation>();
 		stars.button2Animation = stars.button2.AddComponent<Animation>();
 		stars.starFlash = particle;
 		stars.text = Label("ResultText", endMenu.transform);
-		stars.perfectScore = Ui("PerfectScore", endMenu.transform);
+		stars.perfectScore = Hidden(Ui("PerfectScore", endMenu.transform));
 		stars.reminder = Ui("Reminder", endMenu.transform);
 		Ui("GoldScore", endMenu.transform, typeof(Text), typeof(AudioSource), typeof(EndScore));
 		Label("DiamondScore", endMenu.transform);
@@ -413,5 +422,18 @@ public static class Scenes
 		doubleScore.starFlash = particle;
 		doubleScore.loadingScreen = loadingScreen;
 		endMenu.SetActive(false);
+	}
+
+	// The prototype of the jump: two 3D bodies on a ground, one launched by the arrow keys and one
+	// by space.
+	public static void Prototype()
+	{
+		At(Make("Ground", null, typeof(Collider)), 0f, -1f);
+		rocket twoWay = Make("Rocket", null, typeof(Rigidbody), typeof(Collider), typeof(rocket)).GetComponent<rocket>();
+		twoWay.horizontalSpeed = 10f;
+		twoWay.verticalSpeed = 15f;
+		rocket_oneway oneWay = At(Make("OneWay", null, typeof(Rigidbody), typeof(Collider), typeof(rocket_oneway)), 3f, 0f).GetComponent<rocket_oneway>();
+		oneWay.horizontalSpeed = 5f;
+		oneWay.verticalSpeed = 20f;
 	}
 }

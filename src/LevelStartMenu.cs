@@ -256,10 +256,10 @@ public class LevelStartMenu : MonoBehaviour
 			ulong offMS = offTicks / TimeSpan.TicksPerMillisecond;
 			secondsLeft = (msToWait - offMS) / 1000;
 			string showTime = string.Empty;
-			// Example: 1200 seconds shows as "20:00"; the seconds part takes the remainder of the
-			// float.
+			// Example: 1200 seconds shows as "20:00"; the seconds part is the whole seconds left in
+			// the minute, 00 to 59.
 			showTime += ((int)secondsLeft / 60).ToString("00") + ":";
-			showTime += ((secondsLeft % 60)).ToString("00");
+			showTime += (((int)secondsLeft % 60)).ToString("00");
 
 			timerText.text = ("<size=60><color=#ffffffff>NEXT REFILL IN:  </color></size>" + showTime);
 		}

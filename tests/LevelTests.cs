@@ -360,14 +360,14 @@ public class LevelTests : GameTest
 		Assert.False(Active("RefillButton"));
 	}
 
-	// Ten and a half minutes after the last refill, 19 minutes and some seconds are left.
+	// Ten minutes and 0.3 s after the last refill, 1199.7 s are left: whole seconds, never ":60".
 	[Fact]
 	public void TenSavedDeathsCountDownToTheRefillWithNoAdReady()
 	{
-		Refill(TimeSpan.FromSeconds(630));
+		Refill(TimeSpan.FromSeconds(600.3));
 		Load("Level1");
 		Assert.Equal("0 LIVES LEFT", TextOf("LivesLeft"));
-		Assert.Matches(@"^<size=60><color=#ffffffff>NEXT REFILL IN:  </color></size>19:[0-5][0-9]$", TextOf("LivesLeftText"));
+		Assert.Equal("<size=60><color=#ffffffff>NEXT REFILL IN:  </color></size>19:59", TextOf("LivesLeftText"));
 		Assert.False(Active("StartButton"));
 		Assert.False(Active("Underline"));
 		Assert.True(Active("RefillButton"));

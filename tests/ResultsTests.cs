@@ -332,7 +332,8 @@ public class ResultsTests : GameTest
 		Assert.Equal("", TextOf("GoldScore"));
 		Assert.Equal(" 0", TextOf("DiamondScore"));
 		Assert.True(Get<Animation>("EndMenuButton").isPlaying);
-		Assert.False(Get<Animation>("EndRestartButton").isPlaying);
+		Assert.False(Active("EndRestartButton"));
+		Assert.False(Active("ResultStar1"));
 		Assert.False(Active("DoubleButton"));
 		Assert.False(PlayerPrefs.HasKey("Level1_stars"));
 		Assert.False(PlayerPrefs.HasKey("Level2"));
@@ -343,7 +344,8 @@ public class ResultsTests : GameTest
 	{
 		Play(2);
 		Assert.True(Get<Animation>("ResultStar2").isPlaying);
-		Assert.False(Get<Animation>("ResultStar3").isPlaying);
+		Assert.False(Active("ResultStar3"));
+		Assert.False(Active("PerfectScore"));
 		Assert.Equal(2, Pref("Level1_stars"));
 		Play(1);
 		Assert.True(Get<Animation>("ResultStar1").isPlaying);
