@@ -46,9 +46,8 @@ public class Checkpoint : MonoBehaviour
 
 	void OnTriggerEnter2D (Collider2D other)
 	{
-		// Fires for any collider, not just the player; activated checkpoints never reopen the
-		// panel.
-		if (triggered == false && checkPointActivated == false) {
+		// Only the player opens the panel; activated checkpoints never reopen it.
+		if (other.gameObject.tag == "Player" && triggered == false && checkPointActivated == false) {
 			// Hands the cost to the shared panel, which CheckPointCost shows.
 			SavePanelScripts.checkPointCost = cost;
 			PlayerState.canMove = false;

@@ -11,9 +11,8 @@ public class ColliderToMesh : MonoBehaviour
 	{
 		int pointCount = 0;
 		PolygonCollider2D polyCollider = gameObject.GetComponent<PolygonCollider2D>();
-		// Total count covers every path, but only the first path's points are read, so multiple
-		// paths would overrun it.
-		pointCount = polyCollider.GetTotalPointCount();
+		// points holds the first path only, so its length is the count.
+		pointCount = polyCollider.points.Length;
 
 		MeshFilter meshFilter = GetComponent<MeshFilter>();
 		Mesh mesh = new Mesh();
@@ -45,7 +44,7 @@ public class ColliderToMesh : MonoBehaviour
 	{
 		int pointCount = 0;
 		PolygonCollider2D polyCollider = gameObject.GetComponent<PolygonCollider2D>();
-		pointCount = polyCollider.GetTotalPointCount();
+		pointCount = polyCollider.points.Length;
 
 		MeshFilter meshFilter = GetComponent<MeshFilter>();
 		Mesh mesh = new Mesh();

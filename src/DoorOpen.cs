@@ -33,7 +33,7 @@ public class DoorOpen : MonoBehaviour {
 			Destroy (gameObject);
 			// The particle spawns at the door's position even though the door was destroyed just
 			// above.
-			Instantiate (DoorParticle, transform.position, Quaternion.Euler (0, 0, transform.localRotation.z));
+			Instantiate (DoorParticle, transform.position, Quaternion.Euler (0, 0, transform.localEulerAngles.z));
 		}
 	}
 }

@@ -262,6 +262,7 @@ public class LevelStartMenu : MonoBehaviour
 			showTime += (((int)secondsLeft % 60)).ToString("00");
 
 			timerText.text = ("<size=60><color=#ffffffff>NEXT REFILL IN:  </color></size>" + showTime);
+			CheckIfReady();
 		}
 
 		// When the countdown ends, lives are reset to ten by clearing deathCount and the start
@@ -494,6 +495,7 @@ public class LevelStartMenu : MonoBehaviour
 				PlayerPrefs.SetInt("deathCount", 0);
 				refillButtonGameobject.SetActive(false);
 				startButtonGameobject.SetActive(true);
+				underline.SetActive(true);
 				timerText.text = ("10 LIVES LEFT");
 				break;
 			case ShowResult.Skipped:

@@ -70,13 +70,13 @@ void Update () {
         // with 2 lives left and maxHearts 3, heart 3's particles play.
         if (PlayerState.livesLeft == 1)
         {
-            // The removeHeartN flag makes the burst play once, even though this check repeats
-            // every frame.
-            if (!removeHeart1 && maxHearts != 1)
+            // The removeHeartN flag makes heart N's burst play once, even though this check
+            // repeats every frame.
+            if (!removeHeart2 && maxHearts != 1)
             {
                 particleHeart2.Play();
                 particleSparks2.Play();
-                removeHeart1 = true;
+                removeHeart2 = true;
             }
             heart1.enabled = true;
             heart2.enabled = false;
@@ -87,11 +87,11 @@ void Update () {
         }
         if (PlayerState.livesLeft == 2)
         {
-            if (!removeHeart2 && maxHearts != 2)
+            if (!removeHeart3 && maxHearts != 2)
             {
                 particleHeart3.Play();
                 particleSparks3.Play();
-                removeHeart2 = true;
+                removeHeart3 = true;
             }
             heart1.enabled = true;
             heart2.enabled = true;
@@ -102,11 +102,11 @@ void Update () {
         }
         if (PlayerState.livesLeft == 3)
         {
-            if (!removeHeart3 && maxHearts != 3)
+            if (!removeHeart4 && maxHearts != 3)
             {
                 particleHeart4.Play();
                 particleSparks4.Play();
-                removeHeart3 = true;
+                removeHeart4 = true;
             }
             heart1.enabled = true;
             heart2.enabled = true;
@@ -117,11 +117,11 @@ void Update () {
         }
         if (PlayerState.livesLeft == 4)
         {
-            if (!removeHeart4 && maxHearts != 4)
+            if (!removeHeart5 && maxHearts != 4)
             {
                 particleHeart5.Play();
                 particleSparks5.Play();
-                removeHeart4 = true;
+                removeHeart5 = true;
             }
             heart1.enabled = true;
             heart2.enabled = true;
@@ -132,11 +132,11 @@ void Update () {
         }
         if (PlayerState.livesLeft == 5)
         {
-            if (!removeHeart5 && maxHearts != 5)
+            if (!removeHeart6 && maxHearts != 5)
             {
                 particleHeart6.Play();
                 particleSparks6.Play();
-                removeHeart5 = true;
+                removeHeart6 = true;
             }
             heart1.enabled = true;
             heart2.enabled = true;

@@ -192,6 +192,7 @@ public class LevelTests : GameTest
 		Touch("Spikes");
 		Assert.Equal(0, PlayerState.livesLeft);
 		Assert.False(Get<Image>("Heart1").enabled);
+		Assert.True(Get<ParticleSystem>("HeartParticle1").isPlaying);
 		Host.Run(2.8f);
 		Assert.False(player == null);
 		Host.Run(0.3f);

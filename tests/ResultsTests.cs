@@ -104,6 +104,10 @@ public class ResultsTests : GameTest
 		PlayerPrefs.SetInt("totalDiamonds", 5);
 		Load("Level1");
 		Click("StartButton");
+		// The spikey flying through the flag opens nothing.
+		Touch("Checkpoint", "Spikey");
+		Assert.False(Active("SavePanel"));
+		Assert.True(PlayerState.canMove);
 		Touch("Checkpoint");
 		Assert.Equal(new Vector3(0f, 160f, 0f), Player.transform.position);
 		Assert.True(Active("SavePanel"));

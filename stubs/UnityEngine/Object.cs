@@ -344,6 +344,24 @@ namespace UnityEngine
 			set { localRotation = value; }
 		}
 
+		// The angles Quaternion.Euler takes back to localRotation, each from 0 to 360 degrees.
+		public Vector3 localEulerAngles
+		{
+			get
+			{
+				Quaternion q = localRotation;
+				float x = MathF.Asin(Math.Clamp(2f * (q.w * q.x - q.y * q.z), -1f, 1f));
+				float y = MathF.Atan2(2f * (q.w * q.y + q.x * q.z), 1f - 2f * (q.x * q.x + q.y * q.y));
+				float z = MathF.Atan2(2f * (q.w * q.z + q.x * q.y), 1f - 2f * (q.x * q.x + q.z * q.z));
+				return new Vector3(Degrees(x), Degrees(y), Degrees(z));
+			}
+		}
+
+		static float Degrees(float radians)
+		{
+			return (radians * Mathf.Rad2Deg + 360f) % 360f;
+		}
+
 		public Vector3 right
 		{
 			get { return rotation * new Vector3(1f, 0f, 0f); }
