@@ -9,7 +9,7 @@ public class FindSpawnPoint : MonoBehaviour {
     public GameObject[] spawnPoints;
     public GameObject nearestSpawnPoint;
     public GameObject player;
-    bool hasLaunced;
+    bool hasLaunched;
 
 	// Use this for initialization
 	void Start () {
@@ -19,7 +19,7 @@ public class FindSpawnPoint : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-        if (Timer.launchBoss && !hasLaunced)
+        if (Timer.launchBoss && !hasLaunched)
         {
             // Starting from infinity makes the first point the candidate; on equal distances the
             // earlier point is kept.
@@ -38,7 +38,7 @@ public class FindSpawnPoint : MonoBehaviour {
 
             transform.position = nearestSpawnPoint.transform.position;
             // Makes the search and the move happen only once.
-            hasLaunced = true;
+            hasLaunched = true;
         }
 	}
 }

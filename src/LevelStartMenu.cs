@@ -462,9 +462,9 @@ public class LevelStartMenu : MonoBehaviour
 				}
 				if (keys != null)
 				{
-					foreach (GameObject star in keys)
+					foreach (GameObject key in keys)
 					{
-						star.GetComponent<KeyScript>().dist = magnetDistance;
+						key.GetComponent<KeyScript>().dist = magnetDistance;
 					}
 				}
 				shieldButton.interactable = false;
@@ -728,9 +728,9 @@ public class LevelStartMenu : MonoBehaviour
 		}
 		if (keys != null)
 		{
-			foreach (GameObject star in keys)
+			foreach (GameObject key in keys)
 			{
-				star.GetComponent<KeyScript>().dist = PlayerPrefs.GetInt("magnetLevel") * magnetMultiplier;
+				key.GetComponent<KeyScript>().dist = PlayerPrefs.GetInt("magnetLevel") * magnetMultiplier;
 			}
 		}
 	}

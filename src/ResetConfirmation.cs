@@ -9,12 +9,12 @@ public class ResetConfirmation : MonoBehaviour
 
 	private void Start()
 	{
-		Button component = this.yesButton.GetComponent<Button>();
-		Button component2 = this.noButton.GetComponent<Button>();
+		Button yesBtn = this.yesButton.GetComponent<Button>();
+		Button noBtn = this.noButton.GetComponent<Button>();
 		// Listeners are added in Start, which runs once per component, so reopening the menu does
 		// not add them twice.
-		component.onClick.AddListener(new UnityEngine.Events.UnityAction(this.DeleteAll));
-		component2.onClick.AddListener(new UnityEngine.Events.UnityAction(this.CloseMenu));
+		yesBtn.onClick.AddListener(this.DeleteAll);
+		noBtn.onClick.AddListener(this.CloseMenu);
 	}
 
 	private void Update()
