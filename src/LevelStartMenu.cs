@@ -206,9 +206,6 @@ public class LevelStartMenu : MonoBehaviour
 		refillBtn.onClick.AddListener(ClickRefill);
 		continueBtn.onClick.AddListener(ClickContinue);
 
-		Text shieldtxt = shieldText.GetComponent<Text>();
-		Text starttxt = startText.GetComponent<Text>();
-		Text refilltxt = refillText.GetComponent<Text>();
 		bonusAnimation1 = shieldImage.GetComponent<Animation>();
 		bonusAnimation3 = magnetImage.GetComponent<Animation>();
 		// Runs after the tag searches so the pickup arrays are filled; before them they would

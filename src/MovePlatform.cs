@@ -36,7 +36,7 @@ public class MovePlatform : MonoBehaviour
 		// Switches once closer than a full-speed step, 0.02 at speed 1 with a 0.02 s fixed step.
 		if (Vector3.Distance(this.platform.position, this.destination.position) < this.speed * Time.fixedDeltaTime)
 		{
-			this.SetDestination((!(this.destination == this.helper1)) ? this.helper1 : this.helper2);
+			this.SetDestination((this.destination != this.helper1) ? this.helper1 : this.helper2);
 		}
 	}
 

@@ -17,7 +17,7 @@ public class PlayerState : MonoBehaviour
 	{
 		Application.targetFrameRate = 60;
 		this.blackVeil = GameObject.Find("BlackVeil").GetComponent<GUITexture>();
-		this.blackVeil.pixelInset = new Rect(0f, 0f, (float)Screen.width, (float)Screen.height);
+		this.blackVeil.pixelInset = new Rect(0f, 0f, Screen.width, Screen.height);
 		this.pauseMenu = GameObject.Find("PauseMenu");
 		// GameObject.Find locates only active objects, so PauseMenu must start active; it is
 		// hidden here.

@@ -11,7 +11,7 @@ public class RightButton : MonoBehaviour
 	{
 		this.player = GameObject.FindGameObjectWithTag("Player");
 		this.rightButton = base.GetComponent<Button>();
-		this.rightButton.onClick.AddListener(new UnityEngine.Events.UnityAction(this.JumpRight));
+		this.rightButton.onClick.AddListener(this.JumpRight);
 	}
 
 	private void JumpRight()
